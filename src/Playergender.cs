@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Playergender : MonoBehaviour {
+	public void Start(){
+	}
+	
+	public void Update () {
+	}
+}

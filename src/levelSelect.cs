@@ -1,0 +1,164 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Start picker. Choice 0 is a new game; choices 1 to 4 jump to later scenes with the quest number
+/// and journal pages preset to match.
+/// </summary>
+[Serializable]
+public class levelSelect : MonoBehaviour
+{
+	public GLOBAL GLOBAL;
+
+	public string nextScene;
+
+	public Texture2D img;
+
+	public Texture2D newImg;
+
+	public Texture2D waterfallImg;
+
+	public Texture2D marketImg;
+
+	public Texture2D rulesImg;
+
+	public Texture2D capitalImg;
+
+	private int selection;
+
+	public virtual void Start()
+	{
+		this.GLOBAL = (GLOBAL)GameObject.Find("GLOBAL").GetComponent("GLOBAL");
+	}
+
+	public virtual void Update()
+	{
+		// Space is checked before selection and nextScene are updated below, so it loads the scene
+		// chosen in the previous frame. On the first frame that is the inspector value.
+		if (Input.GetButtonDown("Space"))
+		{
+			Application.LoadLevel(nextScene);
+		}
+		// Left and Right cycle through all five choices, wrapping 4 to 0 and 0 to 4. Down only
+		// leaves choice 0, going to 1. Up from any bottom choice returns to 0.
+		if (Input.GetButtonDown("Left") || Input.GetButtonDown("Right"))
+		{
+			if (Input.GetButtonDown("Right"))
+			{
+				if (selection == 4)
+				{
+					selection = 0;
+				}
+				else
+				{
+					selection++;
+				}
+			}
+			else if (selection == 0)
+			{
+				selection = 4;
+			}
+			else
+			{
+				selection--;
+			}
+		}
+		if (Input.GetButtonDown("Down") && selection == 0)
+		{
+			selection = 1;
+		}
+		if (Input.GetButtonDown("Up") && selection != 0)
+		{
+			selection = 0;
+		}
+		// This runs every frame, so GLOBAL is rewritten continually to match the highlighted
+		// choice, not only when Space is pressed.
+		int num = 0;
+		if (selection == 0)
+		{
+			GLOBAL.questNum = 0;
+			this.GLOBAL.totalPages = 0;
+			num = 0;
+			while (num < GLOBAL.pagesObtained.length)
+			{
+				GLOBAL.pagesObtained[num] = (object)"n";
+				num++;
+			}
+			nextScene = "intro1";
+		}
+		else if (selection == 1)
+		{
+			GLOBAL.questNum = 4;
+			// Waterfall start: page 0 is the only page marked obtained, so this loop starts at 1
+			// and totalPages is 1.
+			num = 1;
+			while (num < GLOBAL.pagesObtained.length)
+			{
+				GLOBAL.pagesObtained[num] = (object)"n";
+				num++;
+			}
+			GLOBAL.pagesObtained[0] = (object)"y";
+			this.GLOBAL.totalPages = 1;
+			nextScene = "enterWaterfall";
+		}
+		else if (selection == 2)
+		{
+			GLOBAL.questNum = 7;
+			for (int i = 0; i < GLOBAL.pagesObtained.length; i++)
+			{
+				GLOBAL.pagesObtained[i] = (object)"y";
+			}
+			// 9 assumes pagesObtained has nine entries, one per journal entry.
+			this.GLOBAL.totalPages = 9;
+			nextScene = "awareness";
+		}
+		else if (selection == 3)
+		{
+			GLOBAL.questNum = 7;
+			num = 0;
+			while (num < GLOBAL.pagesObtained.length)
+			{
+				GLOBAL.pagesObtained[num] = (object)"y";
+				num++;
+			}
+			this.GLOBAL.totalPages = 9;
+			nextScene = "rules";
+		}
+		else if (selection == 4)
+		{
+			GLOBAL.questNum = 8;
+			for (int j = 0; j < GLOBAL.pagesObtained.length; j++)
+			{
+				GLOBAL.pagesObtained[j] = (object)"y";
+			}
+			this.GLOBAL.totalPages = 9;
+			nextScene = "capitol";
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		// Fixed 800 by 600 layout. The bottom tiles are 140 px wide and 159 px apart, starting at
+		// x 101.
+		GUI.DrawTexture(new Rect((float)0, (float)0, (float)800, (float)600), img);
+		switch (selection)
+		{
+		case 0:
+			GUI.DrawTexture(new Rect((float)101, (float)27, (float)617, (float)290), newImg);
+			break;
+		case 1:
+			GUI.DrawTexture(new Rect((float)101, (float)336, (float)140, (float)140), waterfallImg);
+			break;
+		case 2:
+			GUI.DrawTexture(new Rect((float)260, (float)336, (float)140, (float)140), marketImg);
+			break;
+		case 3:
+			GUI.DrawTexture(new Rect((float)419, (float)336, (float)140, (float)140), rulesImg);
+			break;
+		case 4:
+			GUI.DrawTexture(new Rect((float)578, (float)336, (float)140, (float)140), capitalImg);
+			break;
+		}
+	}
+}
