@@ -370,6 +370,7 @@ public class GUIController : MonoBehaviour
 		playerCounter = 0;
 		repR = false;
 		repQ = false;
+		repE = false;
 	}
 	virtual public void playerUp ()
 	{

@@ -26,6 +26,12 @@ public class TextContainer : MonoBehaviour {
 	 *
 	 */
 	 
+	public virtual void Start() {
+	}
+	
+	public virtual void Update() {
+	}
+	
 	//QUEST 1 DIALOGUE
 	
 	public virtual void NextDialogue() {
