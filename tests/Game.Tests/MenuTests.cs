@@ -1,0 +1,51 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests {
+	[Fact]
+	public void SpaceMovesFromTitleAndSplashesButTheLastSplashStays() {
+		Play.Boot();
+		Play.Press("Space");
+		Assert.Equal("levelSelect", Application.loadedLevelName);
+		Play.Load("enterForest");
+		Play.Press("Space");
+		Assert.Equal("Maze", Application.loadedLevelName);
+		Play.Load("gameEnd2");
+		Play.Press("Space");
+		Assert.Equal("gameEnd2", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void LevelSelectPresetsTheGameForThePickAndLoadsIt() {
+		Play.Boot("levelSelect");
+		Play.Press("Down");
+		Assert.Equal(4, GLOBAL.questNum);
+		Assert.Equal("y", GLOBAL.pagesObtained[0]);
+		Assert.Equal("n", GLOBAL.pagesObtained[1]);
+		Assert.Equal(1, Play.Global.totalPages);
+		Assert.Contains("waterfallImg", Play.Screen);
+		Play.Press("Right");
+		Assert.Equal(7, GLOBAL.questNum);
+		Assert.Equal(9, Play.Global.totalPages);
+		Play.Press("Up");
+		Assert.Equal(0, GLOBAL.questNum);
+		Assert.Equal(0, Play.Global.totalPages);
+		Play.Press("Left");
+		Assert.Equal(8, GLOBAL.questNum);
+		Play.Press("Space");
+		Assert.Equal("capitol", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void CharacterSelectStoresTheGenderThatPicksTheSpriteLibrary() {
+		Play.Boot("spriteSelection");
+		Assert.Contains("boyimg", Play.Screen);
+		Play.Press("Right");
+		Assert.Contains("girlimg", Play.Screen);
+		Play.Press("Space");
+		Assert.Equal(1, Play.Global.playerGender);
+		Assert.Equal("Town1", Application.loadedLevelName);
+		Engine.Step();
+		Assert.Equal("femaleSpriteAnimation", Play.Get<tk2dAnimatedSprite>("player").anim.name);
+	}
+}
