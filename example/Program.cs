@@ -55,7 +55,8 @@ static class Program {
 	static string Place(Vector3 p) { return "(" + p.x.ToString("0.##") + ", " + p.y.ToString("0.##") + ")"; }
 
 	static void Report() {
-		foreach (string sound in Engine.sounds) Console.WriteLine("sound: " + sound);
+		foreach (var sound in Engine.sounds.GroupBy(s => s))
+			Console.WriteLine("sound: " + sound.Key + (sound.Count() > 1 ? " (x" + sound.Count() + ")" : ""));
 		Engine.sounds.Clear();
 		GameObject player = GameObject.Find("player") ?? GameObject.Find("Player");
 		string now = player ? Place(player.transform.position) : "";
