@@ -40,6 +40,16 @@ public class CapitolTests {
 		Walk("Up", "Up", "Up");
 	}
 
+	/// <summary>From the house's entry: Representative T's quiz, then Representative E's.</summary>
+	static void WinRepresentativesTAndE() {
+		Walk("Up", "Up");
+		Answer(3);
+		Finish();
+		Walk("Right", "Up");
+		Answer(1);
+		Finish();
+	}
+
 	static string Music { get { return Play.Get<AudioSource>("MusicPlayer").clip.name; } }
 
 	[Fact]
@@ -84,12 +94,7 @@ public class CapitolTests {
 		Assert.Contains("2:00 PM", Play.Screen);
 		Assert.Contains("You: 0/6", Play.Screen);
 		Assert.Equal("legislature", Music);
-		Walk("Up", "Up");
-		Answer(3);
-		Finish();
-		Walk("Right", "Up");
-		Answer(1);
-		Finish();
+		WinRepresentativesTAndE();
 		Walk("Right", "Up");
 		Talk();
 		Walk("Right", "Up");
@@ -144,23 +149,14 @@ public class CapitolTests {
 		Capitol();
 		GLOBAL.questNum = 14;
 		Place(28, -1);
-		Walk("Up", "Up", "Up");
-		Answer(3);
-		Finish();
-		Walk("Right", "Up");
-		Answer(1);
-		Finish();
+		Walk("Up");
+		WinRepresentativesTAndE();
 		Assert.Contains("You: 2/6", Play.Screen);
 		Engine.Run(360);
 		Assert.Contains("Dante has won over more support in the House", Play.Screen);
 		Place(110, 36);
 		Play.Press("Space");
-		Walk("Up", "Up");
-		Answer(3);
-		Finish();
-		Walk("Right", "Up");
-		Answer(1);
-		Finish();
+		WinRepresentativesTAndE();
 		Assert.Contains("You: 2/6", Play.Screen);
 	}
 
