@@ -65,12 +65,12 @@ public static class Scenes {
 		case "searchParty1": Cutscene(1); break;
 		case "enterWaterfall": Splash("Waterfall", "waterfall"); break;
 		case "waterfall":
-			Camera(Platformer());
-			for (int page = 1; page <= 8; page++) Solid(Obj("Page" + page, page * 0.5f, 5.05f), 0.2f, 0.2f).tag = "Page";
+			Camera(Platformer(-6));
+			for (int page = 1; page <= 8; page++) Solid(Obj("Page" + page, page * 0.5f - 6, 5.05f), 0.2f, 0.2f).tag = "Page";
 			break;
 		case "enterCave": Splash("Cave", "waterfallCave"); break;
 		case "waterfallCave":
-			CharacterMotor motor = Platformer().GetComponent<CharacterMotor>();
+			CharacterMotor motor = Platformer(0).GetComponent<CharacterMotor>();
 			GameObject father = Obj("Father", 2, 5.1f);
 			father.tag = "NPC";
 			motor.fSprite = father.AddComponent<tk2dAnimatedSprite>();
@@ -169,14 +169,14 @@ public static class Scenes {
 	}
 
 	/// <summary>The waterfall and cave: GUIController, ground, and "Player" standing on it.</summary>
-	static GameObject Platformer() {
+	static GameObject Platformer(float x) {
 		GameObject tc = Obj("TextContainer");
 		tc.AddComponent<Waterfall_TextContainer>();
 		GameObject gui = Obj("GUIController");
 		GUIController controller = gui.AddComponent<GUIController>();
 		gui.AddComponent<AudioSource>();
 		Solid(Obj("Ground", 0, 4.4f), 40, 1);
-		GameObject player = Obj("Player", 0, 5.05f);
+		GameObject player = Obj("Player", x, 5.05f);
 		tk2dAnimatedSprite sprite = player.AddComponent<tk2dAnimatedSprite>();
 		player.AddComponent<AudioSource>();
 		CharacterController body = player.AddComponent<CharacterController>();

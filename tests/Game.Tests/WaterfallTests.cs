@@ -33,7 +33,7 @@ public class WaterfallTests {
 		Engine.Run(0.1f);
 		Assert.Contains("You can't leave yet.", Play.Screen);
 		Assert.Equal("waterfall", Application.loadedLevelName);
-		GameObject.Find("Player").transform.position = new Vector3(0, 5.05f, 0);
+		GameObject.Find("Player").transform.position = new Vector3(-6, 5.05f, 0);
 		for (int page = 1; page <= 8; page++) {
 			RunUntil("Right", () => Gui.journalDisplay);
 			Assert.Equal("y", GLOBAL.pagesObtained[page]);
@@ -68,7 +68,7 @@ public class WaterfallTests {
 	public void APagesNumberComesFromItsName() {
 		Waterfall();
 		Play.Press("Space");
-		GameObject.Find("Page6").transform.position = new Vector3(0.3f, 5.05f, 0);
+		GameObject.Find("Page6").transform.position = new Vector3(-5.7f, 5.05f, 0);
 		RunUntil("Right", () => Gui.journalDisplay);
 		Assert.Equal("y", GLOBAL.pagesObtained[6]);
 		Assert.Equal("n", GLOBAL.pagesObtained[1]);
