@@ -10,6 +10,7 @@ static class Program {
 	const float RunOn = 0.5f;
 	static string screen = "";
 	static string position = "";
+	static string ahead = "";
 
 	static void Main(string[] args) {
 		CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
@@ -62,6 +63,13 @@ static class Program {
 		string now = player ? Place(player.transform.position) : "";
 		if (now != position && now != "") Console.WriteLine("player at " + now);
 		position = now;
+		// The sprites just ahead of the player, so that the market's goers can be told apart.
+		string near = "";
+		foreach (tk2dSprite s in UnityEngine.Object.FindObjectsOfType(typeof(tk2dSprite)))
+			if (player && s.gameObject != player && s.transform.position.x - player.transform.position.x is >= 0 and <= 6)
+				near += "ahead: " + s.name + ", sprite " + s.spriteId + ", at " + Place(s.transform.position) + "\n";
+		if (near != ahead) Console.Write(near);
+		ahead = near;
 		List<string> lines = new List<string>();
 		foreach (GUITexture t in UnityEngine.Object.FindObjectsOfType(typeof(GUITexture))) if (t.enabled) lines.Add("background: " + (t.texture ? t.texture.name : ""));
 		foreach (GUIText t in UnityEngine.Object.FindObjectsOfType(typeof(GUIText))) if (t.enabled) lines.Add("text: " + t.text);

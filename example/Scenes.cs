@@ -211,8 +211,8 @@ public static class Scenes {
 		controls.player = player.transform;
 		controls.textContainer = tc;
 		campaigner.guiObject = gui;
-		for (int i = 0; i < 40; i++) {
-			GameObject goer = Obj("Market-goer " + (i + 1), 2 + 2 * i, (i * 5 % 8) * 2 - 7);
+		for (int i = 0; i < 60; i++) {
+			GameObject goer = Obj("Market-goer " + (i + 1), 2 + 3 * i, (i * 5 % 8) * 2 - 7);
 			goer.AddComponent<tk2dSprite>();
 			Solid(goer, 1, 1);
 			AwarenessObstacle obstacle = goer.AddComponent<AwarenessObstacle>();

@@ -4,11 +4,11 @@ using Xunit;
 
 public class MarketTests {
 	static AwarenessPlayer Campaigner { get { return Play.Get<AwarenessPlayer>("Player"); } }
-	static int next = 40;
+	static int next = 60;
 
 	static void Market() {
 		Play.Boot("awareness");
-		next = 40;
+		next = 60;
 	}
 
 	/// <summary>Only the market-goers that Bump uses stay, so that none wanders into the campaigner.</summary>
