@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -18,22 +19,25 @@ public class MenuTests {
 	[Fact]
 	public void LevelSelectPresetsTheGameForThePickAndLoadsIt() {
 		Play.Boot("levelSelect");
+		Play.Press("Left");
+		Assert.Equal(8, GLOBAL.questNum);
+		Assert.Contains("capitalImg", Play.Screen);
+		Play.Press("Right");
 		Play.Press("Down");
 		Assert.Equal(4, GLOBAL.questNum);
-		Assert.Equal("y", GLOBAL.pagesObtained[0]);
-		Assert.Equal("n", GLOBAL.pagesObtained[1]);
+		Assert.Equal(new object[] { "y", "n" }, new[] { GLOBAL.pagesObtained[0], GLOBAL.pagesObtained[1] });
 		Assert.Equal(1, Play.Global.totalPages);
-		Assert.Contains("waterfallImg", Play.Screen);
-		Play.Press("Right");
-		Assert.Equal(7, GLOBAL.questNum);
-		Assert.Equal(9, Play.Global.totalPages);
 		Play.Press("Up");
 		Assert.Equal(0, GLOBAL.questNum);
 		Assert.Equal(0, Play.Global.totalPages);
-		Play.Press("Left");
-		Assert.Equal(8, GLOBAL.questNum);
+		Play.Press("Right");
+		Play.Press("Right");
+		Assert.Contains("marketImg", Play.Screen);
 		Play.Press("Space");
-		Assert.Equal("capitol", Application.loadedLevelName);
+		Assert.Equal("awareness", Application.loadedLevelName);
+		Assert.Equal(7, GLOBAL.questNum);
+		Assert.Equal(9, Play.Global.totalPages);
+		Assert.All(GLOBAL.pagesObtained.Cast<object>(), page => Assert.Equal("y", page));
 	}
 
 	[Fact]
