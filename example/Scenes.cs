@@ -66,16 +66,15 @@ public static class Scenes {
 		case "enterWaterfall": Splash("Waterfall", "waterfall"); break;
 		case "waterfall":
 			Camera(Platformer(-6));
-			for (int page = 1; page <= 8; page++) Solid(Obj("Page" + page, page * 0.5f - 6, 5.05f), 0.2f, 0.2f).tag = "Page";
+			for (int page = 1; page <= 8; page++) Solid(Obj("Page" + page, page * 0.5f - 6, 5.05f, "Page"), 0.2f, 0.2f);
 			break;
 		case "enterCave": Splash("Cave", "waterfallCave"); break;
 		case "waterfallCave":
 			CharacterMotor motor = Platformer(0).GetComponent<CharacterMotor>();
-			GameObject father = Obj("Father", 2, 5.1f);
-			father.tag = "NPC";
+			GameObject father = Obj("Father", 2, 5.1f, "NPC");
 			motor.fSprite = father.AddComponent<tk2dAnimatedSprite>();
 			motor.fCollider = Solid(father, 0.3f, 0.4f);
-			Solid(Obj("Door", 4, 5.2f), 0.3f, 0.6f).tag = "Door";
+			Solid(Obj("Door", 4, 5.2f, "Door"), 0.3f, 0.6f);
 			break;
 		case "searchParty2": Cutscene(2); break;
 		case "enterAwareness": Splash("Market", "awareness"); break;
@@ -96,8 +95,8 @@ public static class Scenes {
 		}
 	}
 
-	static GameObject Obj(string name, float x = 0, float y = 0) {
-		GameObject go = new GameObject(name);
+	static GameObject Obj(string name, float x = 0, float y = 0, string tag = "Untagged") {
+		GameObject go = new GameObject(name) { tag = tag };
 		go.transform.position = new Vector3(x, y, 0);
 		return go;
 	}
@@ -144,8 +143,7 @@ public static class Scenes {
 	/// <summary>Talkable characters and signs: tagged "NPC" on layer 8, one tile each.</summary>
 	static void Npcs(params (string name, float x, float y)[] npcs) {
 		foreach (var npc in npcs) {
-			GameObject go = Obj(npc.name, npc.x, npc.y);
-			go.tag = "NPC";
+			GameObject go = Obj(npc.name, npc.x, npc.y, "NPC");
 			go.layer = 8;
 			go.AddComponent<BoxCollider>();
 			go.AddComponent<ZPositionManager>().myPosition = go.transform;

@@ -92,7 +92,7 @@ namespace UnityEngine {
 			}
 			foreach (MonoBehaviour mb in Scripts().Where(s => s.started).ToList()) if (Live(mb)) Invoke(mb, "Update");
 			foreach (var c in coroutines.ToList())
-				if (c.frame != frame && (!Live(c.owner) || !Advance(c.owner, c.routine))) coroutines.Remove(c);
+				if (c.frame != frame && (c.owner.destroyed || !Advance(c.owner, c.routine))) coroutines.Remove(c);
 			Triggers();
 			drawn.Clear();
 			foreach (MonoBehaviour mb in Scripts().Where(s => s.started).ToList()) if (Live(mb)) Invoke(mb, "OnGUI");

@@ -20,12 +20,15 @@ static class Play {
 		Application.LoadLevel(scene);
 		Engine.Step();
 		Engine.Run(0.1f);
+		Assert.Empty(Engine.errors);
 		Assert.Equal(scene, Application.loadedLevelName);
 	}
 
+	/// <summary>Buttons for one frame, then half a second of play in which no script may throw.</summary>
 	public static void Press(params string[] buttons) {
 		Engine.Press(buttons);
 		Engine.Run(0.5f);
+		Assert.Empty(Engine.errors);
 	}
 
 	public static void Repeat(int times, string button) {
