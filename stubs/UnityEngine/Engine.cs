@@ -138,12 +138,12 @@ namespace UnityEngine {
 
 		static void Remove(Object o) {
 			if (o is GameObject go) {
+				objects.Remove(go);
 				foreach (Component c in go.components) c.destroyed = true;
 				go.destroyed = true;
-				objects.Remove(go);
 			} else if (o is Component c) {
-				c.destroyed = true;
 				c.gameObject.components.Remove(c);
+				c.destroyed = true;
 			}
 		}
 
