@@ -166,7 +166,7 @@ public static class Scenes {
 		manager.backgroundGUI = background;
 	}
 
-	/// <summary>The waterfall and cave: GUIController, ground, and "Player" standing on it.</summary>
+	/// <summary>The waterfall and cave: GUIController, ground walled at both ends, and "Player" standing on it.</summary>
 	static GameObject Platformer(float x) {
 		GameObject tc = Obj("TextContainer");
 		tc.AddComponent<Waterfall_TextContainer>();
@@ -174,6 +174,7 @@ public static class Scenes {
 		GUIController controller = gui.AddComponent<GUIController>();
 		gui.AddComponent<AudioSource>();
 		Solid(Obj("Ground", 0, 4.4f), 40, 1);
+		foreach (int end in new[] { -1, 1 }) Solid(Obj("Wall", end * 20.5f, 10), 1, 20);
 		GameObject player = Obj("Player", x, 5.05f);
 		tk2dAnimatedSprite sprite = player.AddComponent<tk2dAnimatedSprite>();
 		player.AddComponent<AudioSource>();

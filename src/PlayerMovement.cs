@@ -185,8 +185,8 @@ public class PlayerMovement : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Moves the player to the senate room at (104, -23) and starts the timer; only location 1 sets
-	/// quest 10.
+	/// Moves the player to the senate room at (104, -23) and starts the timer; location 1, the restart
+	/// after Dante wins, puts the quest back to 9, where the senate began.
 	/// </summary>
 	public void senateReset(int location){
 		gui.danteReset(1);
@@ -201,7 +201,7 @@ public class PlayerMovement : MonoBehaviour {
 		gui.senateRollback();
 		gui.showTimer();
 		gui.runTimer();
-		if(location == 1) GLOBAL.questNum = 10;
+		if(location == 1) GLOBAL.questNum = 9;
 		this.GLOBAL.inSenate = true;
 	}
 	

@@ -142,6 +142,9 @@ public class CapitolTests {
 		Assert.Equal(new Vector3(104, -23, -0.001f), Play.At("player"));
 		Assert.Equal("Welcome, any friend of Senator A is a friend of mine.  Your community forestry law sounds like a promising idea, and I support it.",
 			Play.Get<Capitol_TextContainer>("TextContainer").dialogueDict["Senator G - Member, Natural Resources Committee"][0]);
+		Walk("Up", "Up");
+		Talk();
+		Assert.Equal(10, GLOBAL.questNum);
 	}
 
 	[Fact]
