@@ -163,15 +163,17 @@ public class AwarenessGUI : MonoBehaviour
 
     if (GUI.Button(new Rect(Screen.width - 116, 0, 32, 32), resetIconImg, menuButtonStyle))
     {
-        // Clicking again closes the prompt.
+        // The prompt holds the player still; clicking again closes it, and control returns
+        // unless a message is still showing.
         if (!resetDisplay)
         {
           resetDisplay = true;
+          playerScript.canControl = false;
         }
         else
         {
           resetDisplay = false;
-          playerScript.canControl = true;
+          playerScript.canControl = !showingMsg;
         }
     }
 

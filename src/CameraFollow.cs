@@ -2,7 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Moves the camera so that it tracks the followed object's position each frame.
+/// Moves the camera so that it tracks the followed object's position each frame while following
+/// is set.
 /// </summary>
 [Serializable]
 public class CameraFollow : MonoBehaviour
@@ -18,6 +19,7 @@ public class CameraFollow : MonoBehaviour
 
   public virtual void Update()
   {
+      if (following)
       {
         float x;
         Vector3 position;

@@ -82,6 +82,10 @@ public class CharacterMotorJumping{
 	//If the polayer can or cannot airjump
 	public bool airJumpEnabled = false;
 
+	//If the air jump was used since the player left the ground
+	[System.NonSerialized]
+	public bool airJumped = false;
+
 	//If the player can air dash
 	public bool airDashEnabled = false;
 	
@@ -299,6 +303,9 @@ public class CharacterMotor : MonoBehaviour{
 			grounded = true;
 			//no longer jumping
 			jumping.jumping = false;
+			//an air jump used in the air is given back on landing
+			if(jumping.airJumped) jumping.airJumpEnabled = true;
+			jumping.airJumped = false;
 		}
 		//========================================================
 		//ground state determination completed
@@ -526,8 +533,9 @@ public class CharacterMotor : MonoBehaviour{
 				}
 				//Determine what velocity will generate the target jump height
 				velocity += jumping.jumpDir * CalculateJumpVerticalSpeed(jumping.airJumpHeight);
-				//this will disable airJumping
+				//this will disable airJumping until the player lands
 				jumping.airJumpEnabled = false;
+				jumping.airJumped = true;
 			}
 		}
 

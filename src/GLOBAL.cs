@@ -131,8 +131,8 @@ public class GLOBAL : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The reference to GUIController is looked up again first because the earlier one can belong
-	/// to a scene that has since been unloaded.
+	/// Here, as in DisplayInfo and AddPage, the reference to GUIController is looked up again first
+	/// because the earlier one can belong to a scene that has since been unloaded.
 	/// </summary>
 	public void AdvanceQuest() {
 		questNum++;
@@ -145,6 +145,7 @@ public class GLOBAL : MonoBehaviour {
 	}
 	
 	public void DisplayInfo(string infoTitle) {
+		FindGUI();
 		GUIController.DisplayInfo(infoTitle);
 	}
 	
@@ -184,6 +185,7 @@ public class GLOBAL : MonoBehaviour {
 		Debug.Log("Total pages: " + totalPages);
 		Debug.Log("Page num: " + pageNum);
 		
+		FindGUI();
 		GUIController.DisplayJournal(pageNum);
 		
 		// Only the ninth page advances the quest, matching the default numPages of 9 rather than

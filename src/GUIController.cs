@@ -218,7 +218,8 @@ public class GUIController : MonoBehaviour
 				jumpInfoDisplay = false;
 				canControl (true);
 			}
-			if (infoDisplay) {
+			// The "capital" box is left open here for the block below, which loads the capitol.
+			if (infoDisplay && !object.Equals (infoTitle, "capital")) {
 				infoDisplay = false;
 				canControl (true);
 			}
@@ -234,8 +235,7 @@ public class GUIController : MonoBehaviour
 			}
 			
 			// This block runs after the individual flags above were already cleared, so here
-			// infoDisplay and doNotInfoDisplay are always false and only questDisplay can enter
-			// it. The "capital" check therefore never fires from this path.
+			// doNotInfoDisplay is always false, and infoDisplay is still set only for "capital".
 			if (questDisplay || infoDisplay || doNotInfoDisplay) {
 				// Leaving the maze needs both an open quest box and every listed villager talked
 				// to.
@@ -519,6 +519,7 @@ public class GUIController : MonoBehaviour
 			if (GUI.Button (new Rect (Screen.width - 158, 0, 32, 32), resetIconImg, menuButtonStyle)) {
 				if (!resetDisplay) {
 					resetDisplay = true;
+					canControl (false);
 				} else {
 					resetDisplay = false;
 					canControl (true);

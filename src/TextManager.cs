@@ -211,6 +211,7 @@ public class TextManager : MonoBehaviour
 						
 						
 							gui.skip();
+							selectedQuizAnswer = 0;
 							// Setting the line number to the length makes the next Space press end
 							// the talk instead of showing more lines.
 							currentLineNum = currentTextLength;
@@ -337,9 +338,9 @@ public class TextManager : MonoBehaviour
 						}
 					}	
 					
-					// Control is given back last, after any startConvo above has run, so a
-					// completion talk begins right away.
-					canControl(true);
+					// Control is given back last, unless a startConvo above began the completion
+					// talk, which keeps the player still.
+					canControl(!interacting);
 				}
 			}
 		}

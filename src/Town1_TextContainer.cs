@@ -198,8 +198,9 @@ public class Town1_TextContainer : TextContainer
 				                "Be careful - it's a big forest and you could get lost."
 					};
 	}
-	// Every NPC entry is overwritten here; at a stage other than 2 or 3 each entry becomes null,
-	// and a later talk with that NPC would then fail on the null array.
+	// Every NPC entry is overwritten here; a stage other than 2 or 3 sets no lines and keeps the
+	// current ones.
+	if(momAlt == null) return;
 	dialogueDict["Mom"] = (string[]) momAlt;
 		dialogueDict["Biologist"] = (string[])biologistAlt;
 		dialogueDict["Evita"] = (string[])evitaAlt;

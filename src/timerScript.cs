@@ -38,6 +38,7 @@ public class timerScript : MonoBehaviour
 	public timerScript()
 	{
 		timer = (float)120;
+		show = true;
 	}
 
 	public virtual void Start()
@@ -48,11 +49,13 @@ public class timerScript : MonoBehaviour
 
 	public virtual void showTimer()
 	{
+		show = true;
 		((Behaviour)((Component)this).GetComponent<GUIText>()).enabled = true;
 	}
 
 	public virtual void hideTimer()
 	{
+		show = false;
 		((Behaviour)((Component)this).GetComponent<GUIText>()).enabled = false;
 	}
 
@@ -96,7 +99,8 @@ public class timerScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Behaviour)((Component)this).GetComponent<GUIText>()).enabled = true;
+		// The clock shows until hideTimer is called, and again after showTimer.
+		((Behaviour)((Component)this).GetComponent<GUIText>()).enabled = show;
 		// hours is the number of whole sixties in timer and minutes is the rest. For example,
 		// 125.7 gives 2 and 5, shown as "02:05".
 		hours = Mathf.FloorToInt(timer / (float)60);

@@ -113,18 +113,20 @@ public class CapitolTests {
 	}
 
 	[Fact]
-	public void AWrongQuizAnswerCostsTenMinutes() {
+	public void AWrongQuizAnswerCostsTenMinutesAndTheNextQuizStartsAtItsFirstAnswer() {
 		Capitol();
 		EnterSenate();
 		Walk("Up", "Up");
 		Talk();
 		Walk("Down", "Down", "Down");
-		Answer(0);
+		Answer(2);
 		Assert.Contains("That's not quite right...", Play.Screen);
 		Assert.Contains("8:1", Play.Screen);
 		Assert.Contains("You: 1/4", Play.Screen);
 		Finish();
 		Assert.Equal(10, GLOBAL.questNum);
+		Answer(3);
+		Assert.Contains("That's correct!", Play.Screen);
 	}
 
 	[Fact]

@@ -44,7 +44,7 @@ public class ScenePartTests {
 	}
 
 	[Fact]
-	public void TheTimerShowsItsClockRunsSkipsRollsBackAndFinishes() {
+	public void TheTimerShowsItsClockRunsSkipsRollsBackFinishesAndHides() {
 		Play.Boot("Town1");
 		GameObject clock = new GameObject("Clock");
 		GUIText text = clock.AddComponent<GUIText>();
@@ -69,6 +69,9 @@ public class ScenePartTests {
 		timer.toggleFinish();
 		Engine.Step();
 		Assert.Equal("02:00 PM", text.text);
+		timer.hideTimer();
+		Engine.Step();
+		Assert.False(text.enabled);
 	}
 
 	[Fact]

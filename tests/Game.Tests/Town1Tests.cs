@@ -60,12 +60,13 @@ public class Town1Tests {
 		Assert.Contains("It is good to see you. I only regret the tragic circumstances.", Play.Screen);
 		Play.Repeat(9, "Space");
 		Assert.Equal(2, GLOBAL.questNum);
-		Assert.Equal("Have you found your father in the forest behind me yet? Ask the farmers there which way he went.",
-			Play.Get<Town1_TextContainer>("TextContainer").dialogueDict["Biologist"][0]);
+		Town1_TextContainer tc = Play.Get<Town1_TextContainer>("TextContainer");
+		tc.NextDialogue();
+		Assert.Equal("Have you found your father in the forest behind me yet? Ask the farmers there which way he went.", tc.dialogueDict["Biologist"][0]);
 	}
 
 	[Fact]
-	public void ASignShowsItsTextInTheInfoBoxAndTheBirdSignSingsOnce() {
+	public void ASignShowsItsTextInTheInfoBoxTheBirdSignSingsOnceAndTheCapitalBoxLeadsToTheCapitol() {
 		Town1();
 		Place(4, -2);
 		Play.Press("Down");
@@ -76,6 +77,11 @@ public class Town1Tests {
 		Play.Press("Space");
 		Play.Press("Space");
 		Assert.Equal(new[] { "cerulean_warbler" }, Engine.sounds);
+		Play.Global.DisplayInfo("capital");
+		Engine.Step();
+		Assert.Contains("a day's drive from here", Play.Screen);
+		Play.Press("Space");
+		Assert.Equal("capitol", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -49,7 +49,7 @@ public class WaterfallTests {
 	}
 
 	[Fact]
-	public void AJumpLeavesTheGroundAndLandingSetsGroundedAgain() {
+	public void AJumpLeavesTheGroundAndLandingSetsGroundedAgainAndGivesASpentAirJumpBack() {
 		Waterfall();
 		Play.Press("Space");
 		CharacterMotor motor = Play.Get<CharacterMotor>("Player");
@@ -62,6 +62,14 @@ public class WaterfallTests {
 		Engine.Run(2);
 		Assert.True(motor.grounded);
 		Assert.Equal(5.05f, Play.At("Player").y, 3);
+		motor.jumping.airJumpEnabled = true;
+		Engine.Hold("Space", 0.1f);
+		Engine.Run(0.2f);
+		Play.Press("Space");
+		Assert.False(motor.jumping.airJumpEnabled);
+		Engine.Run(2);
+		Assert.True(motor.grounded);
+		Assert.True(motor.jumping.airJumpEnabled);
 	}
 
 	[Fact]
