@@ -63,15 +63,11 @@ public class AwarenessObstacle : MonoBehaviour
       // every 0.15 to 0.3 s.
       if (transform.position.y == pos1)
       {
-        float y;
-        Vector3 position;
-        transform.position = position = new Vector3(transform.position.x, y = pos2, transform.position.z);
+        transform.position = new Vector3(transform.position.x, pos2, transform.position.z);
       }
       else
       {
-        float y1;
-        Vector3 position1;
-        transform.position = position1 = new Vector3(transform.position.x, y1 = pos1, transform.position.z);
+        transform.position = new Vector3(transform.position.x, pos1, transform.position.z);
       }
     }
   }

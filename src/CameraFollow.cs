@@ -21,12 +21,8 @@ public class CameraFollow : MonoBehaviour
   {
       if (following)
       {
-        float x;
-        Vector3 position;
-        float z;
-        Vector3 position1;
-        transform.position = position = new Vector3(x = followedTransform.position.x, transform.position.y, transform.position.z);
-        transform.position = position1 = new Vector3(position.x, z = followedTransform.position.y, position.z);
+        transform.position = new Vector3(followedTransform.position.x, transform.position.y, transform.position.z);
+        transform.position = new Vector3(transform.position.x, followedTransform.position.y, transform.position.z);
       }
   }
 }

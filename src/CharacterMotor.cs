@@ -671,14 +671,10 @@ public class CharacterMotor : MonoBehaviour{
 		//all platform collision calculations complete
 		//--------------------------------------------------------------
 
-		int num;
 		if(hit.gameObject.tag == "Page") {
-			num = 0;
-			// The fifth character of the name is read as a char code. Subtracting 48 turns an
-			// ASCII digit into its value, for example "Page3" gives '3' = 51 and 51 - 48 = 3.
+			// The fifth character of the name is the page's digit, for example "Page3" gives page 3.
 			// Names shorter than five characters throw.
-			num = hit.gameObject.name[4];
-			GLOBAL.AddPage(num - 48);
+			GLOBAL.AddPage(hit.gameObject.name[4] - '0');
 			// The page object is destroyed here, so later hits in the same move cannot count it
 			// again.
 			Destroy(hit.gameObject);

@@ -41,11 +41,7 @@ public class FinalCutsceneManager : MonoBehaviour
 		TextDict.push((object)"With a solid governance structure in place, the community became an attractive site for new 'payment for environmental services' programs, in which the beneficiaries of forest conservation – such as local water users, tourist organizations, and companies looking to reduce carbon dioxide emissions – pay those landowners who conserve or expand their forests.");
 		nextScene = "gameEnd2";
 		// Reads index 0 only after the pushes; moving this above them would index an empty array.
-		// The Array holds objects, so each entry is coerced to string.
-		object obj = TextDict[currentIndex];
-		if (!(obj is string))
-			obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(string));
-		currentText = (string)obj;
+		currentText = (string)TextDict[currentIndex];
 	}
 
 	public virtual void Update()
@@ -61,10 +57,7 @@ public class FinalCutsceneManager : MonoBehaviour
 		if (TextDict.length > currentIndex + 1)
 		{
 			currentIndex++;
-			object obj = TextDict[currentIndex];
-			if (!(obj is string))
-				obj = Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(string));
-			currentText = (string)obj;
+			currentText = (string)TextDict[currentIndex];
 		}
 		else
 		{

@@ -35,34 +35,30 @@ public class ZPositionManager : MonoBehaviour
 			// nearer a camera looking toward +z.
 			if (!(myPosition.position.y <= playerY))
 			{
-				float num = 50f / 1000f;
 				Vector3 position = myPosition.position;
-				float num2 = (position.z = num);
-				Vector3 vector = (myPosition.position = position);
+				position.z = 0.05f;
+				myPosition.position = position;
 			}
 			else
 			{
-				float num3 = -2f;
-				Vector3 position2 = myPosition.position;
-				float num4 = (position2.z = num3);
-				Vector3 vector2 = (myPosition.position = position2);
+				Vector3 position = myPosition.position;
+				position.z = -2f;
+				myPosition.position = position;
 			}
 		}
 		if (Application.loadedLevelName == "Maze" || Application.loadedLevelName == "capitol")
 		{
 			if (!(myPosition.position.y <= playerY))
 			{
-				float num5 = 50f / 1000f;
-				Vector3 position3 = myPosition.position;
-				float num6 = (position3.z = num5);
-				Vector3 vector3 = (myPosition.position = position3);
+				Vector3 position = myPosition.position;
+				position.z = 0.05f;
+				myPosition.position = position;
 			}
 			else
 			{
-				float num7 = -1f;
-				Vector3 position4 = myPosition.position;
-				float num8 = (position4.z = num7);
-				Vector3 vector4 = (myPosition.position = position4);
+				Vector3 position = myPosition.position;
+				position.z = -1f;
+				myPosition.position = position;
 			}
 		}
 	}

@@ -1,6 +1,5 @@
-// Stand-in for Unity's UnityScript runtime (UnityScript.Lang.Array and Boo's RuntimeServices.Coerce),
-// written from what src/ calls. Not the runtime's code.
-using System;
+// Stand-in for Unity's UnityScript runtime (UnityScript.Lang.Array), written from what src/ calls.
+// Not the runtime's code.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -15,13 +14,5 @@ namespace UnityScript.Lang {
 		public void push(object value) { items.Add(value); }
 		public void RemoveAt(int index) { items.RemoveAt(index); }
 		public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
-	}
-}
-
-namespace Boo.Lang.Runtime {
-	public static class RuntimeServices {
-		public static object Coerce(object value, Type toType) {
-			return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
-		}
 	}
 }
