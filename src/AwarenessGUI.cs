@@ -44,13 +44,13 @@ public class AwarenessGUI : MonoBehaviour
   {
     // Both "GLOBAL" and "MusicPlayer" must already exist in the scene, or Find returns null and
     // the lookups below throw.
-    GLOBAL = ((GLOBAL)(UnityEngine.GameObject.Find("GLOBAL").GetComponent("GLOBAL")));
+    GLOBAL = (GLOBAL)GameObject.Find("GLOBAL").GetComponent("GLOBAL");
     menuButtonStyle = GLOBAL.menuButtonStyle;
-    playerSprite = ((tk2dSprite)player.GetComponent(typeof(tk2dSprite)));
-    playerScript = ((AwarenessPlayer)player.GetComponent("AwarenessPlayer"));
-    tcScript = ((Awareness_TextContainer)textContainer.GetComponent("Awareness_TextContainer"));
+    playerSprite = (tk2dSprite)player.GetComponent(typeof(tk2dSprite));
+    playerScript = (AwarenessPlayer)player.GetComponent("AwarenessPlayer");
+    tcScript = (Awareness_TextContainer)textContainer.GetComponent("Awareness_TextContainer");
     infoBoxStyle = GLOBAL.infoBoxStyle;
-    musicPlayer = ((MusicSingleton)GameObject.Find("MusicPlayer").GetComponent("MusicSingleton"));
+    musicPlayer = (MusicSingleton)GameObject.Find("MusicPlayer").GetComponent("MusicSingleton");
     // Shown on start, so control is locked until Space is pressed.
     DisplayMessage("startMsg");
   }
@@ -146,16 +146,16 @@ public class AwarenessGUI : MonoBehaviour
     // the new state.
     if (GUI.Button(new Rect(Screen.width - 74, 0, 32, 32), soundIconImg, menuButtonStyle))
     {
-      float volume = UnityEngine.AudioListener.volume;
+      float volume = AudioListener.volume;
       if (volume == 0)
       {
-        UnityEngine.AudioListener.volume = 1;
+        AudioListener.volume = 1;
         soundIconImg = volumeImg;
         GLOBAL.muted = false;
       }
       else
       {
-        UnityEngine.AudioListener.volume = 0;
+        AudioListener.volume = 0;
         soundIconImg = muteImg;
         GLOBAL.muted = true;
       }

@@ -22,7 +22,7 @@ public class AwarenessObstacle : MonoBehaviour
   {
     type = 0;
     lifeStart = Time.time;
-    sprite = ((tk2dSprite)GetComponent(typeof(tk2dSprite)));
+    sprite = (tk2dSprite)GetComponent(typeof(tk2dSprite));
     // Random.Range with ints excludes the upper bound, so ids are 0 to 18. The four player sprite
     // ids are rerolled so no market-goer looks like a campaigner.
     while (type == 0 || type == 9 || type == 13 || type == 15)
@@ -39,7 +39,7 @@ public class AwarenessObstacle : MonoBehaviour
 
   public virtual void Update()
   {
-    transform.Translate(new Vector3((-speed * Time.deltaTime), 0, 0));
+    transform.Translate(new Vector3(-speed * Time.deltaTime, 0, 0));
 
     if (lifetime <= Time.time - lifeStart)
       UnityEngine.Object.Destroy(gameObject);

@@ -266,7 +266,7 @@ public class CharacterMotor : MonoBehaviour{
 		}
 
 		//if player clicks menu items sound turns off
-		if((GLOBAL.GUIController as GUIController).journalDisplay){
+		if(GLOBAL.GUIController.journalDisplay){
 			GetComponent<AudioSource>().Stop();
 		}
 
@@ -312,11 +312,11 @@ public class CharacterMotor : MonoBehaviour{
 		//========================================================
 
 		//if player presses any pausing menu, don't allow movement or jumping
-		if((GLOBAL.GUIController as GUIController).journalDisplay || (GLOBAL.GUIController as GUIController).infoDisplay || (GLOBAL.GUIController as GUIController).questDisplay || (GLOBAL.GUIController as GUIController).journalUI){
+		if(GLOBAL.GUIController.journalDisplay || GLOBAL.GUIController.infoDisplay || GLOBAL.GUIController.questDisplay || GLOBAL.GUIController.journalUI){
 			// Stamping the time here keeps ground jumps blocked until half a second after every
 			// menu closes, so the key press that closed the menu cannot also trigger a jump.
 			jumpDisabled = Time.time;
-			if((GLOBAL.GUIController as GUIController).infoDisplay){
+			if(GLOBAL.GUIController.infoDisplay){
 				movement.velocity.Set(0,0,0);
 			}
 		}

@@ -37,8 +37,8 @@ public class FinalCutsceneManager : MonoBehaviour
 
 	public virtual void Start()
 	{
-		TextDict.push((object)"You did it! With your help, the community put in place new rules to ensure sustainable governance of the forests. Over the ensuing years, the forest recovered, wildlife returned, and the community thrived.");
-		TextDict.push((object)"With a solid governance structure in place, the community became an attractive site for new 'payment for environmental services' programs, in which the beneficiaries of forest conservation – such as local water users, tourist organizations, and companies looking to reduce carbon dioxide emissions – pay those landowners who conserve or expand their forests.");
+		TextDict.push("You did it! With your help, the community put in place new rules to ensure sustainable governance of the forests. Over the ensuing years, the forest recovered, wildlife returned, and the community thrived.");
+		TextDict.push("With a solid governance structure in place, the community became an attractive site for new 'payment for environmental services' programs, in which the beneficiaries of forest conservation – such as local water users, tourist organizations, and companies looking to reduce carbon dioxide emissions – pay those landowners who conserve or expand their forests.");
 		nextScene = "gameEnd2";
 		// Reads index 0 only after the pushes; moving this above them would index an empty array.
 		currentText = (string)TextDict[currentIndex];
@@ -69,6 +69,6 @@ public class FinalCutsceneManager : MonoBehaviour
 	{
 		// The text box sits 235 px above the bottom edge and is 200 px tall. It spans the full
 		// screen width, shifted 25 px left.
-		GUI.Label(new Rect((float)(-25), (float)(Screen.height - 235), (float)Screen.width, (float)200), currentText, dialogueTextStyle);
+		GUI.Label(new Rect(-25, Screen.height - 235, Screen.width, 200), currentText, dialogueTextStyle);
 	}
 }

@@ -44,7 +44,7 @@ public class GUIController : MonoBehaviour
 
 	bool showGUI = true;
 	
-	object infoTitle;
+	string infoTitle;
 	public bool infoDisplay = false;
 	private bool doNotInfoDisplay = false;
 
@@ -219,7 +219,7 @@ public class GUIController : MonoBehaviour
 				canControl (true);
 			}
 			// The "capital" box is left open here for the block below, which loads the capitol.
-			if (infoDisplay && !object.Equals (infoTitle, "capital")) {
+			if (infoDisplay && infoTitle != "capital") {
 				infoDisplay = false;
 				canControl (true);
 			}
@@ -244,7 +244,7 @@ public class GUIController : MonoBehaviour
 					Application.LoadLevel ("searchParty1");
 				}
 				questDisplay = false;
-				if (infoDisplay && object.Equals (infoTitle, "capital")) {
+				if (infoDisplay && infoTitle == "capital") {
 					infoDisplay = false;
 					Application.LoadLevel ("capitol");
 				}
@@ -739,12 +739,12 @@ public class GUIController : MonoBehaviour
 
 		if (infoDisplay) {
 			// infoTitle must be a key in GLOBAL.infoDict, otherwise the lookup throws every frame.
-			currentString = GLOBAL.infoDict [(string)infoTitle];
+			currentString = GLOBAL.infoDict [infoTitle];
 			GUI.Box (new Rect (Screen.width / 4 - 20, Screen.height / 4 - 20, Screen.width / 2 + 40, Screen.height / 2 + 40), currentString, infoBoxStyle);
 		}
 
 		if (doNotInfoDisplay) {
-			currentString = GLOBAL.infoDict [(string)infoTitle];
+			currentString = GLOBAL.infoDict [infoTitle];
 			GUI.Box (new Rect (Screen.width / 4 - 20, Screen.height / 4 - 20, Screen.width / 2 + 40, Screen.height / 2 + 40), currentString, doNotEnterStyle);
 		}
 

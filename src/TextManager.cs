@@ -49,7 +49,7 @@ public class TextManager : MonoBehaviour
 	public bool questDisplay;
 	
 	//variables for maze completion
-	private Array mazeList = new Array((IEnumerable)new string[] {"Gabriela", "Manuel", "Lita", "Carlos","Camilo"});
+	private Array mazeList = new Array(new string[] {"Gabriela", "Manuel", "Lita", "Carlos","Camilo"});
 	private bool mazeComplete = false;
 	
 	//sprites for freezing animation
@@ -142,7 +142,7 @@ public class TextManager : MonoBehaviour
 					// Quiz answers and responses are looked up by the faced object's name, so an
 					// NPC whose dialogue holds "quiz" needs entries in both quizDict and
 					// quizResponseDict.
-					quizAnswers = (tcScript.quizDict as Dictionary<string,string[]>)[facedObject.name];
+					quizAnswers = tcScript.quizDict[facedObject.name];
 					quizResponses = tcScript.quizResponseDict[facedObject.name];
 					quizLength = quizAnswers.Length;
 					// Reading the first two answers requires every quiz to have at least two
@@ -405,7 +405,7 @@ public class TextManager : MonoBehaviour
 		charSprite.StopAndResetFrame();	
 		// Each talk starts at line 0 from the current dialogue set; the NPC name must be a key in
 		// dialogueDict.
-		currentText = (tcScript.dialogueDict as Dictionary<string,string[]>)[NPC];
+		currentText = tcScript.dialogueDict[NPC];
 		currentLineNum = 0;
 		currentLine = currentText[currentLineNum];
 		currentTextLength = currentText.Length;

@@ -121,15 +121,15 @@ public class Town1_TextContainer : TextContainer
 		// currentDialogue is bumped before choosing text, so the first call gives 2 only if the
 		// stored value starts at 1.
 		currentDialogue++;
-		object momAlt = null;
-		object biologistAlt = null;
-		object evitaAlt = null;
-		object mayorAlt = null;
-		object estrellaAlt = null;
-		object juanaAlt = null;
-		object fatherDiegoAlt  = null;
-		object felipeAlt = null;
-		object solAlt = null;
+		string[] momAlt = null;
+		string[] biologistAlt = null;
+		string[] evitaAlt = null;
+		string[] mayorAlt = null;
+		string[] estrellaAlt = null;
+		string[] juanaAlt = null;
+		string[] fatherDiegoAlt = null;
+		string[] felipeAlt = null;
+		string[] solAlt = null;
 		
 	// Stage 2 follows talking to Mom: the biologist gives the long briefing and everyone else
 	// points to him.
@@ -201,14 +201,14 @@ public class Town1_TextContainer : TextContainer
 	// Every NPC entry is overwritten here; a stage other than 2 or 3 sets no lines and keeps the
 	// current ones.
 	if(momAlt == null) return;
-	dialogueDict["Mom"] = (string[]) momAlt;
-		dialogueDict["Biologist"] = (string[])biologistAlt;
-		dialogueDict["Evita"] = (string[])evitaAlt;
-		dialogueDict["Mayor"] = (string[])mayorAlt;
-		dialogueDict["Estrella"] = (string[])estrellaAlt;
-		dialogueDict["Juana"] = (string[])juanaAlt;
-		dialogueDict["Father Diego"] = (string[])fatherDiegoAlt;
-		dialogueDict["Felipe"] = (string[])felipeAlt;
-		dialogueDict["Sol"] = (string[])solAlt;
+	dialogueDict["Mom"] = momAlt;
+		dialogueDict["Biologist"] = biologistAlt;
+		dialogueDict["Evita"] = evitaAlt;
+		dialogueDict["Mayor"] = mayorAlt;
+		dialogueDict["Estrella"] = estrellaAlt;
+		dialogueDict["Juana"] = juanaAlt;
+		dialogueDict["Father Diego"] = fatherDiegoAlt;
+		dialogueDict["Felipe"] = felipeAlt;
+		dialogueDict["Sol"] = solAlt;
 	}
 }

@@ -118,22 +118,22 @@ public class Waterfall_TextContainer : TextContainer
 		imgDict["Father"] = fatherImg;
 		// Quests run from index 0 to 6. Index 4, "Go to the waterfall", is the questNum that
 		// levelSelect sets for its waterfall start.
-		questHArray.push((object)"Find your mother");
-		questArray.push((object)"Your mother is waiting for you in the village. Seek her out.");
-		questHArray.push((object)"Find the biologist");
-		questArray.push((object)"Your mother suggested that you find the biologist to help figure out what happened to your father and why the forest is being destroyed. He is somewhere in this area.");
-		questHArray.push((object)"Find your father in the forest");
-		questArray.push((object)"The biologist feels that ignorance and greed are driving the destruction of the forest, but you suspect it's more complex than that. You grew up here and you know that these are good people. Find your father to learn more. There are five farmers in the forest who may be able to help you find him.");
-		questHArray.push((object)"Return to the village");
-		questArray.push((object)"Your father has been kidnapped. Go tell the villagers what has happened.");
-		questHArray.push((object)"Go to the waterfall");
-		questArray.push((object)"The search party suggested that you might find clues about what happened to your dad. If you see more pages from his research journal, read them carefully.");
-		questHArray.push((object)"Find your father");
-		questArray.push((object)"The search party mentioned that there are caves around here. Maybe your father is hidden there!");
+		questHArray.push("Find your mother");
+		questArray.push("Your mother is waiting for you in the village. Seek her out.");
+		questHArray.push("Find the biologist");
+		questArray.push("Your mother suggested that you find the biologist to help figure out what happened to your father and why the forest is being destroyed. He is somewhere in this area.");
+		questHArray.push("Find your father in the forest");
+		questArray.push("The biologist feels that ignorance and greed are driving the destruction of the forest, but you suspect it's more complex than that. You grew up here and you know that these are good people. Find your father to learn more. There are five farmers in the forest who may be able to help you find him.");
+		questHArray.push("Return to the village");
+		questArray.push("Your father has been kidnapped. Go tell the villagers what has happened.");
+		questHArray.push("Go to the waterfall");
+		questArray.push("The search party suggested that you might find clues about what happened to your dad. If you see more pages from his research journal, read them carefully.");
+		questHArray.push("Find your father");
+		questArray.push("The search party mentioned that there are caves around here. Maybe your father is hidden there!");
 		// "Return to the village" appears at both index 3 and index 6, so a heading alone does not
 		// identify a quest; the index does.
-		questHArray.push((object)"Return to the village");
-		questArray.push((object)"Leave the cave and let the search party know that you found your father.");
+		questHArray.push("Return to the village");
+		questArray.push("Leave the cave and let the search party know that you found your father.");
 	}
 
 	/// <summary>

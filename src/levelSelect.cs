@@ -82,7 +82,7 @@ public class levelSelect : MonoBehaviour
 			num = 0;
 			while (num < GLOBAL.pagesObtained.length)
 			{
-				GLOBAL.pagesObtained[num] = (object)"n";
+				GLOBAL.pagesObtained[num] = "n";
 				num++;
 			}
 			nextScene = "intro1";
@@ -95,10 +95,10 @@ public class levelSelect : MonoBehaviour
 			num = 1;
 			while (num < GLOBAL.pagesObtained.length)
 			{
-				GLOBAL.pagesObtained[num] = (object)"n";
+				GLOBAL.pagesObtained[num] = "n";
 				num++;
 			}
-			GLOBAL.pagesObtained[0] = (object)"y";
+			GLOBAL.pagesObtained[0] = "y";
 			this.GLOBAL.totalPages = 1;
 			nextScene = "enterWaterfall";
 		}
@@ -107,7 +107,7 @@ public class levelSelect : MonoBehaviour
 			GLOBAL.questNum = 7;
 			for (int i = 0; i < GLOBAL.pagesObtained.length; i++)
 			{
-				GLOBAL.pagesObtained[i] = (object)"y";
+				GLOBAL.pagesObtained[i] = "y";
 			}
 			// 9 assumes pagesObtained has nine entries, one per journal entry.
 			this.GLOBAL.totalPages = 9;
@@ -119,7 +119,7 @@ public class levelSelect : MonoBehaviour
 			num = 0;
 			while (num < GLOBAL.pagesObtained.length)
 			{
-				GLOBAL.pagesObtained[num] = (object)"y";
+				GLOBAL.pagesObtained[num] = "y";
 				num++;
 			}
 			this.GLOBAL.totalPages = 9;
@@ -130,7 +130,7 @@ public class levelSelect : MonoBehaviour
 			GLOBAL.questNum = 8;
 			for (int j = 0; j < GLOBAL.pagesObtained.length; j++)
 			{
-				GLOBAL.pagesObtained[j] = (object)"y";
+				GLOBAL.pagesObtained[j] = "y";
 			}
 			this.GLOBAL.totalPages = 9;
 			nextScene = "capitol";
@@ -141,23 +141,23 @@ public class levelSelect : MonoBehaviour
 	{
 		// Fixed 800 by 600 layout. The bottom tiles are 140 px wide and 159 px apart, starting at
 		// x 101.
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)800, (float)600), img);
+		GUI.DrawTexture(new Rect(0, 0, 800, 600), img);
 		switch (selection)
 		{
 		case 0:
-			GUI.DrawTexture(new Rect((float)101, (float)27, (float)617, (float)290), newImg);
+			GUI.DrawTexture(new Rect(101, 27, 617, 290), newImg);
 			break;
 		case 1:
-			GUI.DrawTexture(new Rect((float)101, (float)336, (float)140, (float)140), waterfallImg);
+			GUI.DrawTexture(new Rect(101, 336, 140, 140), waterfallImg);
 			break;
 		case 2:
-			GUI.DrawTexture(new Rect((float)260, (float)336, (float)140, (float)140), marketImg);
+			GUI.DrawTexture(new Rect(260, 336, 140, 140), marketImg);
 			break;
 		case 3:
-			GUI.DrawTexture(new Rect((float)419, (float)336, (float)140, (float)140), rulesImg);
+			GUI.DrawTexture(new Rect(419, 336, 140, 140), rulesImg);
 			break;
 		case 4:
-			GUI.DrawTexture(new Rect((float)578, (float)336, (float)140, (float)140), capitalImg);
+			GUI.DrawTexture(new Rect(578, 336, 140, 140), capitalImg);
 			break;
 		}
 	}

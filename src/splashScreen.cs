@@ -25,6 +25,6 @@ public class splashScreen : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), img);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), img);
 	}
 }

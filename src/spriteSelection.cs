@@ -62,20 +62,20 @@ public class spriteSelection : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), img);
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), img);
 		// Centred caption using integer division: width w/3, starting at w/2 - w/6. At 800 wide
 		// that is x 267, width 266. It sits 4/5 of the way down and is h/6 tall, and is drawn
 		// again below so it stays above the character picture.
-		GUI.DrawTexture(new Rect((float)(Screen.width / 2 - Screen.width / 6), (float)(Screen.height * 4 / 5), (float)(Screen.width / 3), (float)(Screen.height / 6)), textImg);
+		GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 6, Screen.height * 4 / 5, Screen.width / 3, Screen.height / 6), textImg);
 		if (selection == 0)
 		{
 			GUI.DrawTexture(new Rect(23.5f, 174f, Screen.width / 2.275f, Screen.height / 1.4f), boyimg);
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - Screen.width / 6), (float)(Screen.height * 4 / 5), (float)(Screen.width / 3), (float)(Screen.height / 6)), textImg);
+			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 6, Screen.height * 4 / 5, Screen.width / 3, Screen.height / 6), textImg);
 		}
 		else if (selection == 1)
 		{
 			GUI.DrawTexture(new Rect(Screen.width / 1.78f, 148.5f, Screen.width / 2.98f, Screen.height / 1.525f), girlimg);
-			GUI.DrawTexture(new Rect((float)(Screen.width / 2 - Screen.width / 6), (float)(Screen.height * 4 / 5), (float)(Screen.width / 3), (float)(Screen.height / 6)), textImg);
+			GUI.DrawTexture(new Rect(Screen.width / 2 - Screen.width / 6, Screen.height * 4 / 5, Screen.width / 3, Screen.height / 6), textImg);
 		}
 	}
 

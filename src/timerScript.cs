@@ -37,7 +37,7 @@ public class timerScript : MonoBehaviour
 
 	public timerScript()
 	{
-		timer = (float)120;
+		timer = 120;
 		show = true;
 	}
 
@@ -50,13 +50,13 @@ public class timerScript : MonoBehaviour
 	public virtual void showTimer()
 	{
 		show = true;
-		((Behaviour)((Component)this).GetComponent<GUIText>()).enabled = true;
+		GetComponent<GUIText>().enabled = true;
 	}
 
 	public virtual void hideTimer()
 	{
 		show = false;
-		((Behaviour)((Component)this).GetComponent<GUIText>()).enabled = false;
+		GetComponent<GUIText>().enabled = false;
 	}
 
 	public virtual void runTimer()
@@ -72,17 +72,17 @@ public class timerScript : MonoBehaviour
 	public virtual void skip()
 	{
 		// Moves the clock ten minutes ahead.
-		timer += (float)10;
+		timer += 10;
 	}
 
 	public virtual void senateRollback()
 	{
-		timer = (float)120;
+		timer = 120;
 	}
 
 	public virtual void houseRollback()
 	{
-		timer = (float)420;
+		timer = 420;
 	}
 
 	public virtual void toggleFinish()
@@ -100,19 +100,19 @@ public class timerScript : MonoBehaviour
 	public virtual void Update()
 	{
 		// The clock shows until hideTimer is called, and again after showTimer.
-		((Behaviour)((Component)this).GetComponent<GUIText>()).enabled = show;
+		GetComponent<GUIText>().enabled = show;
 		// hours is the number of whole sixties in timer and minutes is the rest. For example,
 		// 125.7 gives 2 and 5, shown as "02:05".
-		hours = Mathf.FloorToInt(timer / (float)60);
-		minutes = Mathf.FloorToInt(timer - (float)(hours * 60));
+		hours = Mathf.FloorToInt(timer / 60);
+		minutes = Mathf.FloorToInt(timer - hours * 60);
 		time = string.Format("{0:00}:{1:00}", hours, minutes);
 		if (!finished)
 		{
-			((Component)this).GetComponent<GUIText>().text = time + " PM";
+			GetComponent<GUIText>().text = time + " PM";
 		}
 		else
 		{
-			((Component)this).GetComponent<GUIText>().text = "Success!";
+			GetComponent<GUIText>().text = "Success!";
 		}
 		if (!running)
 		{
