@@ -179,8 +179,8 @@ public class AwarenessGUI : MonoBehaviour
 
     if (resetDisplay)
     {
-        string str1 = "Resetting the game will undo any progress you've made so far. If you'd like to cancel, press the space bar. If you still want to reset and go back to level selection, press the button below.";
-        GUI.Box(new Rect(Screen.width / 4 + 100, Screen.height / 4, Screen.width / 2, Screen.height / 2), str1, infoBoxStyle);
+        string resetText = "Resetting the game will undo any progress you've made so far. If you'd like to cancel, press the space bar. If you still want to reset and go back to level selection, press the button below.";
+        GUI.Box(new Rect(Screen.width / 4 + 100, Screen.height / 4, Screen.width / 2, Screen.height / 2), resetText, infoBoxStyle);
 
         // Loads the level selection, switches the music, then clears global progress.
         if (GUI.Button(new Rect((Screen.width / 2) + 85, (Screen.height * 0.75f) - 60, 32, 32), resetIconImg, menuButtonStyle))

@@ -14,33 +14,33 @@ public class Awareness_TextContainer : TextContainer
   public override void Start()
   {
     // The start text differs from the help text only by the final instruction to press Space.
-    string[] s1 = new string[] {"Raise awareness about the plight of the forest and encourage people to come to a community meeting to decide how to set things right. You have four campaigners who will talk with people at the village market. Click the buttons at the top left to choose your campaigner and have him or her talk with (bump into) people of the same background. Move your character up and down the column on the left to speak to all the market-goers. Press space to play the game."};
-    string[] s2 = new string[] {"Raise awareness about the plight of the forest and encourage people to come to a community meeting to decide how to set things right. You have four campaigners who will talk with people at the village market. Click the buttons at the top left to choose your campaigner and have him or her talk with (bump into) people of the same background. Move your character up and down the column on the left to speak to all the market-goers."};    //Helpscreen
-    string[] s3 = new string[] {"You did it!  The fishermen have agreed to come to your meeting. Choose another profession (upper left) to reach more people."};
-    string[] s4 = new string[] {"Your meeting sounds worthwhile.  But fishermen around here, we don't join many causes.  Perhaps if you had another fisherman helping you to spread the word, we would come to your meeting."};   //Fisherman player lose screen
-    string[] s5 = new string[] {"Well done!  The artisan community will come to your meeting.  Thanks to your campaigner, they want to be sure that the forest is used sustainably – and that any new rules serve the interests of the local community rather than foreign corporations. Choose another profession (upper left) to reach more people."};
-    string[] s6 = new string[] {"What do you know about the struggles of artisans in this community?  These days we can't even find the hardwood species we need for furniture production, our most important source of income.  I have children to feed, you know.  I want to talk with someone who understands my craft – then maybe I'll consider attending your meeting."};
-    string[] s7 = new string[] {"You did it!  The coffee farmers have agreed to come to your meeting. Choose another profession (upper left) to reach more people."};
-    string[] s8 = new string[] {"Conservation?  I worry that you are going to try to preserve everything, like some sort of museum, and I won't be able to make a living.  Listen, we coffee farmers have a strong union and we stick together.  If you want us on board, have another farmer do the talking."};
-    string[] s9 = new string[] {"Congratulations!  Your campaigner has convinced the other students to attend the meeting. Choose another profession (upper left) to reach more people."};
-    string[] s10 = new string[] {"A meeting?  Could you send me the link on my cell phone?  Oh, you don't have this online?  Listen, young people around here care a lot about sustainability – more than you realize.  But there's no way that students are going to attend a meeting unless we're invited by our friends.  That's just how it works."};    //Student player lose screen
-    string[] s11 = new string[] {"You did it!  The coffee farmers, artisans, students and fisherman have agreed to come to your meeting."};
-    string[] s12 = new string[] {"You have already convinced this group to attend the meeting.  Choose another character."};
+    string[] startMsg = new string[] {"Raise awareness about the plight of the forest and encourage people to come to a community meeting to decide how to set things right. You have four campaigners who will talk with people at the village market. Click the buttons at the top left to choose your campaigner and have him or her talk with (bump into) people of the same background. Move your character up and down the column on the left to speak to all the market-goers. Press space to play the game."};
+    string[] helpMsg = new string[] {"Raise awareness about the plight of the forest and encourage people to come to a community meeting to decide how to set things right. You have four campaigners who will talk with people at the village market. Click the buttons at the top left to choose your campaigner and have him or her talk with (bump into) people of the same background. Move your character up and down the column on the left to speak to all the market-goers."};    //Helpscreen
+    string[] fisherWin = new string[] {"You did it!  The fishermen have agreed to come to your meeting. Choose another profession (upper left) to reach more people."};
+    string[] fisherLose = new string[] {"Your meeting sounds worthwhile.  But fishermen around here, we don't join many causes.  Perhaps if you had another fisherman helping you to spread the word, we would come to your meeting."};   //Fisherman player lose screen
+    string[] artisanWin = new string[] {"Well done!  The artisan community will come to your meeting.  Thanks to your campaigner, they want to be sure that the forest is used sustainably – and that any new rules serve the interests of the local community rather than foreign corporations. Choose another profession (upper left) to reach more people."};
+    string[] artisanLose = new string[] {"What do you know about the struggles of artisans in this community?  These days we can't even find the hardwood species we need for furniture production, our most important source of income.  I have children to feed, you know.  I want to talk with someone who understands my craft – then maybe I'll consider attending your meeting."};
+    string[] farmerWin = new string[] {"You did it!  The coffee farmers have agreed to come to your meeting. Choose another profession (upper left) to reach more people."};
+    string[] farmerLose = new string[] {"Conservation?  I worry that you are going to try to preserve everything, like some sort of museum, and I won't be able to make a living.  Listen, we coffee farmers have a strong union and we stick together.  If you want us on board, have another farmer do the talking."};
+    string[] studentWin = new string[] {"Congratulations!  Your campaigner has convinced the other students to attend the meeting. Choose another profession (upper left) to reach more people."};
+    string[] studentLose = new string[] {"A meeting?  Could you send me the link on my cell phone?  Oh, you don't have this online?  Listen, young people around here care a lot about sustainability – more than you realize.  But there's no way that students are going to attend a meeting unless we're invited by our friends.  That's just how it works."};    //Student player lose screen
+    string[] allWin = new string[] {"You did it!  The coffee farmers, artisans, students and fisherman have agreed to come to your meeting."};
+    string[] alreadyFinished = new string[] {"You have already convinced this group to attend the meeting.  Choose another character."};
     // These keys must match the strings passed to DisplayMessage in AwarenessGUI and
     // AwarenessPlayer exactly, or the lookup throws KeyNotFoundException. Each entry is an array,
     // but only element 0 is ever displayed.
-    msgDict["startMsg"] = s1;
-    msgDict["helpMsg"] = s2;
-    msgDict["fisherWin"] = s3;
-    msgDict["fisherLose"] = s4;
-    msgDict["artisanWin"] = s5;
-    msgDict["artisanLose"] = s6;
-    msgDict["farmerWin"] = s7;
-    msgDict["farmerLose"] = s8;
-    msgDict["studentWin"] = s9;
-    msgDict["studentLose"] = s10;
-    msgDict["allWin"] = s11;
-    msgDict["alreadyFinished"] = s12;
+    msgDict["startMsg"] = startMsg;
+    msgDict["helpMsg"] = helpMsg;
+    msgDict["fisherWin"] = fisherWin;
+    msgDict["fisherLose"] = fisherLose;
+    msgDict["artisanWin"] = artisanWin;
+    msgDict["artisanLose"] = artisanLose;
+    msgDict["farmerWin"] = farmerWin;
+    msgDict["farmerLose"] = farmerLose;
+    msgDict["studentWin"] = studentWin;
+    msgDict["studentLose"] = studentLose;
+    msgDict["allWin"] = allWin;
+    msgDict["alreadyFinished"] = alreadyFinished;
     // Quest titles and texts are pushed in pairs, so the same index in questHArray and questArray
     // refers to the same quest.
     questHArray.push("Find your mother");

@@ -156,10 +156,8 @@ public class Capitol_TextContainer : TextContainer
 			"My sources: \n" +
 			"Gibson, Clark C. and Becker, C. Dustin, A Lack of Institutional Demand: Why a Strong Local Community in Western Ecuador Fails to Protect its Forest, in People and Forests: Communities, Institutions, and Governance, edited by Clark C. Gibson, Margaret A. McKean, and Elinor Ostrom, MIT Press, Cambridge, 2000, pp. 135–61; Stefano Pagiola (2008) Payments for Environmental Services in Costa Rica, Ecological Economics 65 (4): 712–724."};
 
-		// The mayor's dialogue is stored in a variable with this name. The key it is stored under
-		// is "Mayor", and that key is what the tables use.
-		string[] shortCutListener = new String[] {"Let's find Senator A.  He represents our region and we're old school chums.  He will help to arrange meetings with lawmakers."};
-		string[] repEShort = new String[] { "Sorry, I have to take this call."};
+		string[] mayorShort = new String[] {"Let's find Senator A.  He represents our region and we're old school chums.  He will help to arrange meetings with lawmakers."};
+		string[] repYShort = new String[] { "Sorry, I have to take this call."};
 		string[] senatorA = new String[] {
 			"As the senator from your district, I would be honored to sponsor a new forestry law.  But I have only been in office for a year and " +
 			"I have little influence.  I suggest you begin in the senate.  It's the building below.",
@@ -172,8 +170,8 @@ public class Capitol_TextContainer : TextContainer
 		// Assigning by key replaces any text already stored for that character, so these first
 		// four characters always start on their opening lines.
 		dialogueDict["Biologist"] = biologistShort;
-		dialogueDict["Mayor"] = shortCutListener;
-		dialogueDict["Rep. Y"] = repEShort;
+		dialogueDict["Mayor"] = mayorShort;
+		dialogueDict["Rep. Y"] = repYShort;
 		dialogueDict["Senator A"] = senatorA;
 		
 		imgDict["Biologist"] = biologistImg;
@@ -191,15 +189,15 @@ public class Capitol_TextContainer : TextContainer
 				"By the end of the day, they'll understand that all of this talk of empowering local communities is a romantic little joke."
 		};
 		
-		string[] senCShort = new String[] {"This way leads to Senator Z's office.  You can't go this way without an appointment.  I suggest you speak with someone else first."};
+		string[] lAideZ = new String[] {"This way leads to Senator Z's office.  You can't go this way without an appointment.  I suggest you speak with someone else first."};
 		
-		string[] senGShort = new String[] { "Sorry, I'm in a meeting right now."};
+		string[] senCShort = new String[] { "Sorry, I'm in a meeting right now."};
 		
 		string[] senGQuiz = new String[] {"Welcome, any friend of Senator A is a friend of mine.  Your community forestry law sounds like a promising idea, " +
 			"and I support it.",
 			"I work closely with Senator C on the Natural Resources Committee.  You might try her next."};
 		
-		string[] senXShort = new String[] {
+		string[] lAideX = new String[] {
 			"I am sorry, but you cannot pass through here.  Senator X is not taking any appointments at this time.  I suggest you speak with other senators first."
 		};
 		
@@ -207,13 +205,11 @@ public class Capitol_TextContainer : TextContainer
 		
 		string[] senXQuiz = new String[] {"Where has my secretary gone?  I'm sorry but you can't be in here right now.  Try back later."};
 		
-		// The array stored under the Senator C key is taken from the variable named senGShort.
-		// Each key decides who speaks the line, whatever the variable is called.
 		dialogueDict["Dante"] = dante;
-		dialogueDict["Legislative Aide Z"] = senCShort;
-		dialogueDict["Senator C - Chair, Natural Resources Committee"] = senGShort;
+		dialogueDict["Legislative Aide Z"] = lAideZ;
+		dialogueDict["Senator C - Chair, Natural Resources Committee"] = senCShort;
 		dialogueDict["Senator G - Member, Natural Resources Committee"] = senGQuiz;
-		dialogueDict["Legislative Aide X"] = senXShort;	
+		dialogueDict["Legislative Aide X"] = lAideX;	
 		dialogueDict["Senator Z"] = senZShort;
 		dialogueDict["Senator X - President of the Senate"] = senXQuiz;
 		
@@ -230,7 +226,7 @@ public class Capitol_TextContainer : TextContainer
 		string[] danteH = new String[] {"You may have won support in the senate, but you'll never find your way through here.  Lawmaking is for people of influence.  " +
 			"This is no place for you.  Give up, you'll never make it in time."};
 		
-		string[] repWShort = new String[] {"I don't see your name on Rep W's appointment calendar."};
+		string[] lAideW = new String[] {"I don't see your name on Rep W's appointment calendar."};
 
 		string[] repEShortH = new String[] {"You come from where?  Never heard of it."};
 
@@ -262,7 +258,7 @@ public class Capitol_TextContainer : TextContainer
 		// so the same figure can say different lines in each chamber. The image table uses the
 		// same spaced key, and the two must match exactly.
 		dialogueDict["Dante "] = danteH;
-		dialogueDict["Legislative Aide W"] = repWShort;
+		dialogueDict["Legislative Aide W"] = lAideW;
 		dialogueDict["Representative E"] = repEShortH;
 		dialogueDict["Representative H"] = repHQuiz;
 		dialogueDict["Representative Q"] = repQQuiz;
@@ -372,14 +368,14 @@ public class Capitol_TextContainer : TextContainer
 				"By the end of the day, they'll understand that all of this talk of empowering local communities is a romantic little joke."
 		};
 		
-		string[] senCShort = new String[] {"This way leads to Senator Z's office.  You can't go this way without an appointment.  I suggest you speak with someone else first."};
+		string[] lAideZ = new String[] {"This way leads to Senator Z's office.  You can't go this way without an appointment.  I suggest you speak with someone else first."};
 		
-		string[] senGShort = new String[] { "Sorry, I'm in a meeting right now."};
+		string[] senCShort = new String[] { "Sorry, I'm in a meeting right now."};
 		
 		string[] senGQuiz = new String[] {"Welcome, any friend of Senator A is a friend of mine.  Your community forestry law sounds like a promising idea, and I support it.",
 			"I work closely with Senator C on the Natural Resources Committee.  You might try her next."};
 		
-		string[] senXShort = new String[] {"I am sorry, but you cannot pass through here.  Senator X is not taking any appointments at this time." +
+		string[] lAideX = new String[] {"I am sorry, but you cannot pass through here.  Senator X is not taking any appointments at this time." +
 				"  I suggest you speak with other senators first."};
 		
 		string[] senZShort= new String[] {"I've heard about you.  Unfortunately, I'm going to need to see support from other senators before I can help you."};
@@ -387,10 +383,10 @@ public class Capitol_TextContainer : TextContainer
 		string[] senXQuiz = new String[] {"Where has my secretary gone?  I'm sorry but you can't be in here right now.  Try back later."};
 		
 		dialogueDict["Dante"] = dante;
-		dialogueDict["Legislative Aide Z"] = senCShort;
-		dialogueDict["Senator C - Chair, Natural Resources Committee"] = senGShort;
+		dialogueDict["Legislative Aide Z"] = lAideZ;
+		dialogueDict["Senator C - Chair, Natural Resources Committee"] = senCShort;
 		dialogueDict["Senator G - Member, Natural Resources Committee"] = senGQuiz;
-		dialogueDict["Legislative Aide X"] = senXShort;	
+		dialogueDict["Legislative Aide X"] = lAideX;	
 		dialogueDict["Senator Z"] = senZShort;
 		dialogueDict["Senator X - President of the Senate"] = senXQuiz;
 	}
@@ -409,7 +405,7 @@ public class Capitol_TextContainer : TextContainer
 		// "Dante " key.
 		string[] danteH = new String[] {"You may have won support in the senate, but you'll never find your way through here.  Lawmaking is for people of influence.  This is no place for you.  Give up, you'll never make it in time."};
 		
-		string[] repWShort = new String[] {"I don't see your name on Rep W's appointment calendar."};
+		string[] lAideW = new String[] {"I don't see your name on Rep W's appointment calendar."};
 
 		string[] repEShortH = new String[] {"You come from where?  Never heard of it."};
 
@@ -434,7 +430,7 @@ public class Capitol_TextContainer : TextContainer
 		};
 
 		dialogueDict["Dante "] = danteH;
-		dialogueDict["Legislative Aide W"] = repWShort;
+		dialogueDict["Legislative Aide W"] = lAideW;
 		dialogueDict["Representative E"] = repEShortH;
 		dialogueDict["Representative H"] = repHQuiz;
 		dialogueDict["Representative Q"] = repQQuiz;
@@ -461,16 +457,16 @@ public class Capitol_TextContainer : TextContainer
 		// Stage 2 is the first reached by advancing from the starting value. It changes only the
 		// four characters outside the buildings.
 		case 2: 
-			string[] shortCutListener = new String[] {"You start in the Senate.  I'll make phone calls to help arrange meetings. "};
+			string[] mayorShort = new String[] {"You start in the Senate.  I'll make phone calls to help arrange meetings. "};
 			string[] biologistShort = new String[] {"What do you mean I can't go inside?"};
-			string[] repEShort = new String[] {"Yes, I know Senator G.  Always taking about rural communities.  But that's part " +
+			string[] repYShort2 = new String[] {"Yes, I know Senator G.  Always taking about rural communities.  But that's part " +
 				"of the past.  We need to look to the future - and the future is in the cities.",
 				"Where did you say you're from?  Excuse me, I need to take this call."};
 			
 			string[] senatorA = new String[] {"Begin in the Senate.  That's the southern building.  Remember, Senator G can help you."};
 			dialogueDict["Biologist"] = biologistShort;
-			dialogueDict["Mayor"] = shortCutListener;
-			dialogueDict["Rep. Y"] = repEShort;
+			dialogueDict["Mayor"] = mayorShort;
+			dialogueDict["Rep. Y"] = repYShort2;
 			dialogueDict["Senator A"] = senatorA;
 			break;
 		case 3:
@@ -497,7 +493,7 @@ public class Capitol_TextContainer : TextContainer
 		case 4:
 			// This array is stored under the Senator C key below, so after stage 4 she repeats her
 			// support instead of asking her quiz again.
-			string[] senXShort = new String[] {"You already have my support. Have you spoken with everyone?"};
+			string[] senCShort = new String[] {"You already have my support. Have you spoken with everyone?"};
 			string[] senGQuiz = new String[] {"You already have my support.  Hurry!"};
 			string[] lAideZNext = new String[] {"Oh! You have an appointment with Senator Z?  Here, I'll let you through."};	
 			string[] senZQuiz = new String[] {"I like nature as much as the next person, but I just got off the phone with a gentleman by the name of Dante, and he noted that extinction is a natural process that occurs in the wild anyway.  What do you say to that?",
@@ -505,7 +501,7 @@ public class Capitol_TextContainer : TextContainer
 				"That's correct!",
 				"It sounds like a great idea so long as one of their first projects is in my home district.  I will vote for it."
 				};
-			dialogueDict["Senator C - Chair, Natural Resources Committee"] = senXShort;
+			dialogueDict["Senator C - Chair, Natural Resources Committee"] = senCShort;
 			dialogueDict["Senator G - Member, Natural Resources Committee"] = senGQuiz;
 			dialogueDict["Legislative Aide Z"] = lAideZNext;
 			// Senator Z's quiz becomes available only from this stage on. Until then her key holds
@@ -529,14 +525,14 @@ public class Capitol_TextContainer : TextContainer
 		// the player toward the second chamber.
 		case 6:
 			string[] biologistShort6 = new String[] {"Well done!"};
-			string[] shortCutListener6 = new String[] {"Let's ask my friend if he has any contacts in the Chamber of Representatives."};
+			string[] mayorShort6 = new String[] {"Let's ask my friend if he has any contacts in the Chamber of Representatives."};
 			string[] repYShort = new String[] {"The Chamber of Representatives?  That's my turf.  Here's what you need to do.  Oh hold on, I need to take this call."};
 			
 			string[] senatorAShort6 = new String[] {"You did it!  But you need approval from the chamber of representatives as well." +
 				"  Head quickly to the other building and find Representative T.  He comes from a timber-dependant community and will be a strong supporter."
 			};
 			dialogueDict["Biologist"] = biologistShort6;
-			dialogueDict["Mayor"] = shortCutListener6;
+			dialogueDict["Mayor"] = mayorShort6;
 			dialogueDict["Rep. Y"] = repYShort;
 			dialogueDict["Senator A"] = senatorAShort6;	
 			break;
@@ -544,11 +540,11 @@ public class Capitol_TextContainer : TextContainer
 		// and so never runs these lines.
 		case 7:
 			string[] biologistShort7 = new String[] {"Shouldn't you be in the second chamber?  There's no time to waste."};
-			string[] shortCutListener7 = new String[] {"It takes approval from both chambers to pass a law."};
+			string[] mayorShort7 = new String[] {"It takes approval from both chambers to pass a law."};
 			string[] repYShort7 = new String[] {"Can't talk now.  There's some sort of forestry bill being debated by my colleagues."};
 
 			dialogueDict["Biologist"] = biologistShort7;
-			dialogueDict["Mayor"] = shortCutListener7;
+			dialogueDict["Mayor"] = mayorShort7;
 			dialogueDict["Rep. Y"] = repYShort7;
 			break;
 		// Stage 8 opens the Green Coalition. Representative E gets the quiz whose answers are set
@@ -606,11 +602,11 @@ public class Capitol_TextContainer : TextContainer
 			
 			// This is stored under the aide's key, not under the Speaker's, so the Speaker's own
 			// lines stay on the refusal until stage 11.
-			string[] repWShort = new String[] {"Let me give you some advice.  When they were college students, Rep W and Rep H marched side-by-side during the years of protest against the dictator.",
+			string[] lAideW = new String[] {"Let me give you some advice.  When they were college students, Rep W and Rep H marched side-by-side during the years of protest against the dictator.",
 				"If you want Rep. W's support, first get Rep H on your side."
 			};
 
-			dialogueDict["Legislative Aide W"] = repWShort;
+			dialogueDict["Legislative Aide W"] = lAideW;
 			dialogueDict["Representative H"] = repHQuiz;
 			dialogueDict["Representative Q"] = repQShort10;
 			dialogueDict["Representative R"] = repRShort10;
@@ -619,7 +615,7 @@ public class Capitol_TextContainer : TextContainer
 		// Stage 11 is the final stage. The Speaker's key gets the closing quiz and the closing
 		// lines of the level, and nothing advances the text further.
 		case 11:
-			string[] repWQuiz = new String[] {"Senator W is available now.  Here, I'll let you through."
+			string[] lAideWNext = new String[] {"Senator W is available now.  Here, I'll let you through."
 			};
 			string[] repRShort2 = new String[] {"Where is Rep. W?"
 			};
@@ -641,7 +637,7 @@ public class Capitol_TextContainer : TextContainer
 				"Go now, your mayor called.  He says to meet him outside."
 			};
 
-			dialogueDict["Legislative Aide W"] = repWQuiz;
+			dialogueDict["Legislative Aide W"] = lAideWNext;
 			dialogueDict["Representative R"] = repRShort2;
 			dialogueDict["Representative E"] = repEShort11;
 			dialogueDict["Representative H"] = repHShort11;

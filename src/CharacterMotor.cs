@@ -616,7 +616,7 @@ public class CharacterMotor : MonoBehaviour{
 	//Function to check if player hits arrow keys, for horizontal axis
 	private List<bool> GetArrowKeys(){
 		//List to store arrow key states in, in the order up, down, left, right
-		var keys = new System.Collections.Generic.List<System.Boolean>();
+		var keys = new List<bool>();
 		
 		keys.Add(Input.GetButton("Up"));
 		keys.Add(Input.GetButton("Down"));

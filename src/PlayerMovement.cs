@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using System. Collections. Generic;
+using System.Collections.Generic;
 
 [System.Serializable]
 public class PlayerMovement : MonoBehaviour {
@@ -191,12 +191,12 @@ public class PlayerMovement : MonoBehaviour {
 	public void senateReset(int location){
 		gui.danteReset(1);
 		canControl = true;
-		Vector3 y = myPosition.position;
-		y.x = 104;
-		myPosition.position = y;
-		y = myPosition.position;
-		y.y = -23;
-		myPosition.position = y;
+		Vector3 position = myPosition.position;
+		position.x = 104;
+		myPosition.position = position;
+		position = myPosition.position;
+		position.y = -23;
+		myPosition.position = position;
 		
 		gui.senateRollback();
 		gui.showTimer();
@@ -206,12 +206,12 @@ public class PlayerMovement : MonoBehaviour {
 	}
 	
 	public void senateExit(){
-		Vector3 y = myPosition.position;
-		y.x = 32;
-		myPosition.position = y;
-		y = myPosition.position;
-		y.y = -22;
-		myPosition.position = y;
+		Vector3 position = myPosition.position;
+		position.x = 32;
+		myPosition.position = position;
+		position = myPosition.position;
+		position.y = -22;
+		myPosition.position = position;
 		this.GLOBAL.inSenate = false;
 		
 		gui.hideTimer();
@@ -224,12 +224,12 @@ public class PlayerMovement : MonoBehaviour {
 	public void houseReset(int location){
 		gui.danteReset(2);
 		canControl = true;
-		Vector3 y = myPosition.position;
-		y.x = 110;
-		myPosition.position = y;
-		y = myPosition.position;
-		y.y = 35.5f;
-		myPosition.position = y;
+		Vector3 position = myPosition.position;
+		position.x = 110;
+		myPosition.position = position;
+		position = myPosition.position;
+		position.y = 35.5f;
+		myPosition.position = position;
 		
 		gui.houseRollback();
 		if(gui.finished) gui.toggleFinish();

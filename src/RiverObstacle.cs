@@ -35,13 +35,13 @@ public class RiverObstacle : MonoBehaviour {
 			
 			// Exact float compare; it holds because y is only ever set to pos1 or pos2.
 			if(transform.position.y == pos1) {
-				Vector3 y = transform.position;
-				y.y = pos2;
-				transform.position = y;
+				Vector3 position = transform.position;
+				position.y = pos2;
+				transform.position = position;
 			} else {
-				Vector3 y = transform.position;
-				y.y = pos1;
-				transform.position = y;
+				Vector3 position = transform.position;
+				position.y = pos1;
+				transform.position = position;
 			}
 		}
 	}

@@ -74,16 +74,16 @@ public class levelSelect : MonoBehaviour
 		}
 		// This runs every frame, so GLOBAL is rewritten continually to match the highlighted
 		// choice, not only when Space is pressed.
-		int num = 0;
+		int page = 0;
 		if (selection == 0)
 		{
 			GLOBAL.questNum = 0;
 			this.GLOBAL.totalPages = 0;
-			num = 0;
-			while (num < GLOBAL.pagesObtained.length)
+			page = 0;
+			while (page < GLOBAL.pagesObtained.length)
 			{
-				GLOBAL.pagesObtained[num] = "n";
-				num++;
+				GLOBAL.pagesObtained[page] = "n";
+				page++;
 			}
 			nextScene = "intro1";
 		}
@@ -92,11 +92,11 @@ public class levelSelect : MonoBehaviour
 			GLOBAL.questNum = 4;
 			// Waterfall start: page 0 is the only page marked obtained, so this loop starts at 1
 			// and totalPages is 1.
-			num = 1;
-			while (num < GLOBAL.pagesObtained.length)
+			page = 1;
+			while (page < GLOBAL.pagesObtained.length)
 			{
-				GLOBAL.pagesObtained[num] = "n";
-				num++;
+				GLOBAL.pagesObtained[page] = "n";
+				page++;
 			}
 			GLOBAL.pagesObtained[0] = "y";
 			this.GLOBAL.totalPages = 1;
@@ -116,11 +116,11 @@ public class levelSelect : MonoBehaviour
 		else if (selection == 3)
 		{
 			GLOBAL.questNum = 7;
-			num = 0;
-			while (num < GLOBAL.pagesObtained.length)
+			page = 0;
+			while (page < GLOBAL.pagesObtained.length)
 			{
-				GLOBAL.pagesObtained[num] = "y";
-				num++;
+				GLOBAL.pagesObtained[page] = "y";
+				page++;
 			}
 			this.GLOBAL.totalPages = 9;
 			nextScene = "rules";
