@@ -188,9 +188,8 @@ public class GLOBAL : MonoBehaviour {
 		FindGUI();
 		GUIController.DisplayJournal(pageNum);
 		
-		// Only the ninth page advances the quest, matching the default numPages of 9 rather than
-		// the field itself.
-		if(totalPages == 9) { AdvanceQuest(); Debug.Log("advancing quest"); }
+		// Only the last of the numPages pages advances the quest.
+		if(totalPages == numPages) { AdvanceQuest(); Debug.Log("advancing quest"); }
 	}
 	
 	/// <summary>

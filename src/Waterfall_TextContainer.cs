@@ -35,11 +35,10 @@ public class Waterfall_TextContainer : TextContainer
 	/// </summary>
 	public override void Start()
 	{
-		// Keys 0 to 8 give nine journal entries, matching the totalPages of 9 that levelSelect
-		// sets when every page is marked obtained. Each entry is split into several strings, and
-		// sentences run on from one string into the next, so keep the order inside each array as
-		// written. Entry 0 has no date heading and ends on a cut-off sentence. Entries 1 to 8 each
-		// end with a sources string.
+		// Keys 0 to 8 give nine journal entries, one for each of GLOBAL's numPages pages. Each
+		// entry is split into several strings, and sentences run on from one string into the next,
+		// so keep the order inside each array as written. Entry 0 has no date heading and ends on a
+		// cut-off sentence. Entries 1 to 8 each end with a sources string.
 		journalDict[0] = new string[3]
 		{
 			"After months of research, I believe I have finally figured out how to fix this mess. There are two problems. \n\nThe first is that we need new rules to govern out forest sustainably for the benefit of the community. Right now it's a free-for-all. Everyone is in a race to take what's left from the forest before it is all gone.",

@@ -109,8 +109,7 @@ public class levelSelect : MonoBehaviour
 			{
 				GLOBAL.pagesObtained[i] = "y";
 			}
-			// 9 assumes pagesObtained has nine entries, one per journal entry.
-			this.GLOBAL.totalPages = 9;
+			this.GLOBAL.totalPages = GLOBAL.numPages;
 			nextScene = "awareness";
 		}
 		else if (selection == 3)
@@ -122,7 +121,7 @@ public class levelSelect : MonoBehaviour
 				GLOBAL.pagesObtained[page] = "y";
 				page++;
 			}
-			this.GLOBAL.totalPages = 9;
+			this.GLOBAL.totalPages = GLOBAL.numPages;
 			nextScene = "rules";
 		}
 		else if (selection == 4)
@@ -132,7 +131,7 @@ public class levelSelect : MonoBehaviour
 			{
 				GLOBAL.pagesObtained[j] = "y";
 			}
-			this.GLOBAL.totalPages = 9;
+			this.GLOBAL.totalPages = GLOBAL.numPages;
 			nextScene = "capitol";
 		}
 	}
