@@ -46,7 +46,7 @@ public class AwarenessObstacle : MonoBehaviour
 
     // While a message or prompt holds control, movement stops and lifetime grows by the paused
     // time, so pauses do not count toward expiry.
-    if (!((GameObject.Find("Player").GetComponent("AwarenessPlayer") as AwarenessPlayer).canControl))
+    if (!(GameObject.Find("Player").GetComponent("AwarenessPlayer") as AwarenessPlayer).canControl)
     {
       speed = 0;
       lifetime += Time.deltaTime;

@@ -39,12 +39,12 @@ public class AwarenessPlayer : MonoBehaviour
       if (Input.GetButton("Up"))
       {
         // Vertical movement stays between y = -7.75 and 7.5.
-        if (!(transform.position.y >= 7.5f))
+        if (transform.position.y < 7.5f)
             transform.Translate(new Vector3(0, speed * Time.deltaTime, 0));
       }
       if (Input.GetButton("Down"))
       {
-        if (!(transform.position.y <= -7.75f))
+        if (transform.position.y > -7.75f)
             transform.Translate(new Vector3(0, -speed * Time.deltaTime, 0));
       }
       playerSprite = ((tk2dSprite)transform.GetComponent(typeof(tk2dSprite))).spriteId;

@@ -450,7 +450,7 @@ public class Capitol_TextContainer : TextContainer
 		// The counter is increased before the switch, so a call made at stage 2 runs the lines for
 		// stage 3.
 		currentDialogue++;
-		UnityEngine.Debug.Log("Current Dialogue is: " + currentDialogue);
+		Debug.Log("Current Dialogue is: " + currentDialogue);
 
 		switch(currentDialogue){
 		

@@ -109,7 +109,7 @@ public class PlayerMovement : MonoBehaviour {
 				// Multiply t with the time since last frame and the current grid size.
 				t += Time.deltaTime * (moveSpeed / gridSize) * ((!(correctDiagonalSpeed && input.x != 0 && input.y != 0))? 1.0f:0.7071f);
 				// Move the player a fraction of the distance from start to end.
-				if(!(collisionDict.ContainsKey(endPosition.x.ToString() + ", " + endPosition.y.ToString()))){
+				if(!collisionDict.ContainsKey(endPosition.x.ToString() + ", " + endPosition.y.ToString())){
 					myTransform.position = Vector3.Lerp (startPosition, endPosition, t);
 				}
 

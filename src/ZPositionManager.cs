@@ -33,7 +33,7 @@ public class ZPositionManager : MonoBehaviour
 			// An object higher than the player is treated as further back and gets z 0.05. At or
 			// below the player it gets z -2 in Town1 and -1 in Maze and capitol, which puts it
 			// nearer a camera looking toward +z.
-			if (!(myPosition.position.y <= playerY))
+			if (myPosition.position.y > playerY)
 			{
 				Vector3 position = myPosition.position;
 				position.z = 0.05f;
@@ -48,7 +48,7 @@ public class ZPositionManager : MonoBehaviour
 		}
 		if (Application.loadedLevelName == "Maze" || Application.loadedLevelName == "capitol")
 		{
-			if (!(myPosition.position.y <= playerY))
+			if (myPosition.position.y > playerY)
 			{
 				Vector3 position = myPosition.position;
 				position.z = 0.05f;
