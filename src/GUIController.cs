@@ -106,7 +106,7 @@ public class GUIController : MonoBehaviour
 	/// <summary>
 	/// Names here must match the NPC object names exactly, since removal uses the speaker's name.
 	/// </summary>
-	public string[] remainingMaze = new string[5]{"Camilo", "Carlos", "Gabriela", "Lita", "Manuel"};
+	public string[] remainingMaze = new string[]{"Camilo", "Carlos", "Gabriela", "Lita", "Manuel"};
 
 	MusicSingleton musicPlayer;
 
